@@ -1,0 +1,240 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class projectileSpawn : MonoBehaviour
+{
+	public GameObject PlayerObject;
+
+	private player playerScript;
+
+	public GameObject bottomGUI;
+
+	public GameObject barScalerObject;
+
+	private statusBarScale statusBarScaleScript;
+
+	[NonSerialized]
+	public static GameObject EnergyWeapon;
+
+	[NonSerialized]
+	public static GameObject MissileWeapon;
+
+	private itemStorage itemStorageScript;
+
+	[NonSerialized]
+	public static int energySplit;
+
+	[NonSerialized]
+	public static int missileSplit;
+
+	[NonSerialized]
+	public static int energySpread;
+
+	[NonSerialized]
+	public static int missileSpread;
+
+	[NonSerialized]
+	public static int Burst;
+
+	[NonSerialized]
+	public static float energyFireRate;
+
+	[NonSerialized]
+	public static float missileFireRate;
+
+	public projectileSpawn()
+	{
+	}
+
+	public virtual void Start()
+	{
+		playerScript = (player)PlayerObject.GetComponent(typeof(player));
+		statusBarScaleScript = (statusBarScale)barScalerObject.GetComponent(typeof(statusBarScale));
+		itemStorageScript = (itemStorage)bottomGUI.GetComponent(typeof(itemStorage));
+	}
+
+	public virtual void Update()
+	{
+		if (Input.GetButton("Fire") && (UnityEngine.Object)PlayerObject != (UnityEngine.Object)null)
+		{
+			if (itemStorage.energyEquip == 1 && statusBarScale.energyReloaded == 1)
+			{
+				// The reload flag is cleared before spawning, so one held press fires at most once
+				// per reload.
+				statusBarScale.energyReloaded = 0;
+				if (energySplit == 0)
+				{
+					energySpawn();
+				}
+				else
+				{
+					// SplitSpawn checks each kind's split value itself, so the same call can also
+					// fire the other kind's fan.
+					SplitSpawn();
+				}
+			}
+			else
+			{
+			}
+			if (itemStorage.missileEquip == 1 && statusBarScale.missileReloaded == 1)
+			{
+				statusBarScale.missileReloaded = 0;
+				if (missileSplit == 0)
+				{
+					missileSpawn();
+				}
+				else
+				{
+					SplitSpawn();
+				}
+			}
+			else
+			{
+			}
+		}
+		else
+		{
+		}
+	}
+
+	public virtual void energySpawn()
+	{
+		Quaternion rotation = PlayerObject.transform.rotation;
+		UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
+	}
+
+	public virtual void missileSpawn()
+	{
+		Quaternion rotation = PlayerObject.transform.rotation;
+		UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
+	}
+
+	public virtual void SplitSpawn()
+	{
+		int num = default(int);
+		Quaternion rotation = PlayerObject.transform.rotation;
+		// Split 1 fires two shots and no centre shot, because the loop only runs for num 2 and -2.
+		if (energySplit == 1 || missileSplit == 1)
+		{
+			num = 2;
+			while (num >= -2)
+			{
+				rotation = PlayerObject.transform.rotation;
+				// The two spreads are added, so when both kinds fan at once each widens the
+				// other's fan. With energySpread 4 and no missile spread, num 2 gives 360 - 8 =
+				// 352 and num -2 gives 368, which is 8 degrees either side of the ship's heading.
+				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
+				if (itemStorage.energyEquip == 1 && energySplit == 1)
+				{
+					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
+				}
+				else
+				{
+				}
+				if (itemStorage.missileEquip == 1 && missileSplit == 1)
+				{
+					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
+				}
+				else
+				{
+				}
+				num -= 4;
+			}
+		}
+		else
+		{
+		}
+		// Split 2 fires a centre shot plus the same two offset shots: three in all.
+		if (energySplit == 2 || missileSplit == 2)
+		{
+			num = 2;
+			rotation = PlayerObject.transform.rotation;
+			if (itemStorage.energyEquip == 1 && energySplit == 2)
+			{
+				UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
+			}
+			else
+			{
+			}
+			if (itemStorage.missileEquip == 1 && missileSplit == 2)
+			{
+				UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
+			}
+			else
+			{
+			}
+			while (num >= -2)
+			{
+				rotation = PlayerObject.transform.rotation;
+				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
+				if (itemStorage.energyEquip == 1 && energySplit == 2)
+				{
+					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
+				}
+				else
+				{
+				}
+				if (itemStorage.missileEquip == 1 && missileSplit == 2)
+				{
+					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
+				}
+				else
+				{
+				}
+				num -= 4;
+			}
+		}
+		else
+		{
+		}
+		// Split 4 fires a centre shot plus num 6, 2, -2 and -6: five in all. With a combined
+		// spread of 4 the offsets are ±8 and ±24 degrees.
+		if (energySplit == 4 || missileSplit == 4)
+		{
+			num = 6;
+			rotation = PlayerObject.transform.rotation;
+			if (itemStorage.energyEquip == 1 && energySplit == 4)
+			{
+				UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
+			}
+			else
+			{
+			}
+			if (itemStorage.missileEquip == 1 && missileSplit == 4)
+			{
+				UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
+			}
+			else
+			{
+			}
+			while (num >= -6)
+			{
+				rotation = PlayerObject.transform.rotation;
+				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
+				if (itemStorage.energyEquip == 1 && energySplit == 4)
+				{
+					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
+				}
+				else
+				{
+				}
+				if (itemStorage.missileEquip == 1 && missileSplit == 4)
+				{
+					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
+				}
+				else
+				{
+				}
+				num -= 4;
+			}
+		}
+		else
+		{
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
