@@ -32,7 +32,7 @@ public class chunkSpawner : MonoBehaviour
     {
         // Triggers when the spawner is within 5 units of the window's upper x edge, then slides
         // the window by spawnRange.
-        if(transform.position.x <= player.spawnRangeX.y - 5)
+        if(transform.position.x >= player.spawnRangeX.y - 5)
         {
             // state is set before Spawn because Spawn reads it to choose which side of the window
             // to fill.
@@ -41,21 +41,21 @@ public class chunkSpawner : MonoBehaviour
             player.spawnRangeX.x = player.spawnRangeX.x + spawnRange;
             player.spawnRangeX.y = player.spawnRangeX.y + spawnRange;
         }
-        if (transform.position.x >= player.spawnRangeX.x + 5)
+        if (transform.position.x <= player.spawnRangeX.x + 5)
         {
             state = 0;
             Spawn(0);
             player.spawnRangeX.x = player.spawnRangeX.x - spawnRange;
             player.spawnRangeX.y = player.spawnRangeX.y - spawnRange;
         }
-        if (transform.position.y <= player.spawnRangeY.y - 5)
+        if (transform.position.y >= player.spawnRangeY.y - 5)
         {
             state = 1;
             Spawn(1);
             player.spawnRangeY.x = player.spawnRangeY.x + spawnRange;
             player.spawnRangeY.y = player.spawnRangeY.y + spawnRange;
         }
-        if (transform.position.y >= player.spawnRangeY.x + 5)
+        if (transform.position.y <= player.spawnRangeY.x + 5)
         {
             state = 0;
             Spawn(1);
