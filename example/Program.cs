@@ -42,6 +42,7 @@ public static class Program
                     foreach (var (r, text) in GUI.labels) Console.WriteLine($"{r.x},{r.y}: {text}");
                     break;
                 case "show2":
+                    if (!Engine.objects.Exists(o => o.name == w[1])) Console.WriteLine($"no object called {w[1]}");
                     foreach (var go in Engine.objects.Where(o => o.name == w[1]))
                         Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}: {1}, position {2:0.00},{3:0.00}, rotation {4:0.0}, scale {5:0.00}, sprite {6}",
                             go.name, go.activeInHierarchy ? "active" : "inactive", go.transform.position.x, go.transform.position.y,

@@ -11,10 +11,10 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public class Invoke { public MonoBehaviour owner; public string method; public float next, rate; }
+        internal class Invoke { public MonoBehaviour owner; public string method; public float next, rate; }
 
         public static readonly List<GameObject> objects = new List<GameObject>();
-        public static int frame;
+        internal static int frame;
         internal static bool loading;
         internal static readonly List<(GameObject go, float time)> destroys = new List<(GameObject, float)>();
         internal static readonly List<Invoke> invokes = new List<Invoke>();

@@ -28,8 +28,7 @@ namespace UnityEngine
         // The object goes at the end of the frame, or t seconds later.
         public static void Destroy(Object obj, float t = 0)
         {
-            var go = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (go != null) Engine.destroys.Add((go, Time.time + t));
+            if (obj is GameObject go && go != null) Engine.destroys.Add((go, Time.time + t));
         }
     }
 
