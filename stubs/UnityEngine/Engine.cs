@@ -34,7 +34,7 @@ namespace UnityEngine
         {
             frame++;
             var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.born < frame).ToList();
-            foreach (var b in live.Where(b => !b.started)) Run(b, "Start", true);
+            foreach (var b in live) Run(b, "Start", true);
             foreach (var b in live) Run(b, "FixedUpdate");
             foreach (var body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Rigidbody2D>()).ToList())
                 body.Step(Time.deltaTime);
