@@ -64,7 +64,9 @@ public static class Program
         var first = Find(a);
         var second = b == null ? null : Find(b);
         if (first == null || (b != null && second == null)) return;
-        if (b == null) Engine.Send(first, method);
+        if (b != null && (first.GetComponent<Collider2D>() == null || second.GetComponent<Collider2D>() == null))
+            Console.WriteLine($"no contact: {(first.GetComponent<Collider2D>() == null ? a : b)} has no collider");
+        else if (b == null) Engine.Send(first, method);
         else
         {
             Engine.Send(first, method, second.GetComponent<Collider2D>());

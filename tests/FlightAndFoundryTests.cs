@@ -71,7 +71,13 @@ public class FlightAndFoundryTests
     [Fact]
     public void DockingOpensTheFoundryAndOnlyTheInnerZoneOpensTheStore()
     {
-        Game.Run("frames 1", "touch AcornPod foundryCenter");
+        Game.Run("frames 500");
+        var center = Game.Find("foundryCenter").transform;
+        Assert.True(center.position == new Vector3(0, -10));
+        Assert.InRange(center.rotation.eulerAngles.z, 10, 30);
+        Assert.Equal(180, Game.Find("foundryLocator").transform.rotation.eulerAngles.z, 1);
+
+        Game.Run("touch AcornPod foundryCenter");
         Assert.True(Game.Active("foundryMenu"));
         Assert.False(Game.Active("foundryLocator"));
         Assert.Equal(1, playerMovement.linearDrag);

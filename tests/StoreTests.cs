@@ -157,5 +157,7 @@ public class StoreTests
         Assert.Equal("GreenGrid", Game.Sprite("Grid4_3"));
         Game.Run("part Grid4_3 shipEdge(Clone)");
         Assert.Equal("RedGrid", Game.Sprite("Grid4_3"));
+        Assert.Contains("star1(Clone) has no collider", Game.Run("touch Grid4_3 star1(Clone)"));
+        Assert.Equal("RedGrid", Game.Sprite("Grid4_3"));
     }
 }
