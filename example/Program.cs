@@ -64,13 +64,15 @@ public static class Program
         var first = Find(a);
         var second = b == null ? null : Find(b);
         if (first == null || (b != null && second == null)) return;
-        if (b != null && (first.GetComponent<Collider2D>() == null || second.GetComponent<Collider2D>() == null))
-            Console.WriteLine($"no contact: {(first.GetComponent<Collider2D>() == null ? a : b)} has no collider");
+        var firstCollider = first.GetComponent<Collider2D>();
+        var secondCollider = second?.GetComponent<Collider2D>();
+        if (b != null && (firstCollider == null || secondCollider == null))
+            Console.WriteLine($"no contact: {(firstCollider == null ? a : b)} has no collider");
         else if (b == null) Engine.Send(first, method);
         else
         {
-            Engine.Send(first, method, second.GetComponent<Collider2D>());
-            Engine.Send(second, method, first.GetComponent<Collider2D>());
+            Engine.Send(first, method, secondCollider);
+            Engine.Send(second, method, firstCollider);
         }
         Engine.Flush();
     }
