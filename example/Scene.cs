@@ -66,10 +66,11 @@ public static class Scene
         foreach (var size in new[] { "asteroidPieceSmall", "asteroidPiece", "asteroidPieceLarge" })
             for (int n = 1; n <= 3; n++) debris.Add(Particle(size + n, "asteroidParticle", typeof(Collider2D), typeof(particleDestroy)));
         var shipDebris = Enumerable.Range(1, 10).Select(n => Particle("shipParticle" + n, "shipParticle")).ToList();
+        // New arrays, as the engine fills serialized fields after a script's constructor.
         foreach (var breaking in made.Select(C<particleDestroy>).Where(p => p != null))
         {
-            debris.CopyTo(breaking.objectParticles);
-            shipDebris.CopyTo(breaking.shipParticles);
+            breaking.objectParticles = debris.ToArray();
+            breaking.shipParticles = shipDebris.ToArray();
         }
         foreach (var ore in ores) Particle(ore + "Ore", "Ore", typeof(Collider2D));
 

@@ -12,7 +12,7 @@ public class chunkSpawner : MonoBehaviour
     public GameObject[] Asteroids = new GameObject[3];
     int state;
     Vector3 temp;
-    Random rand;
+    System.Random rand;
     // Start is called before the first frame update
     void Start()
     {

@@ -12,7 +12,7 @@ public class oreSpawn : MonoBehaviour
     public GameObject crystalOre;
     public GameObject magnesiumOre;
     public GameObject fluoriteOre;
-    Random rand;
+    System.Random rand;
 
     void OnTriggerEnter2D(Collider2D temp)
     {

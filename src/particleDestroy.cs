@@ -12,7 +12,7 @@ public class particleDestroy : MonoBehaviour {
         /// </summary>
         public GameObject[] objectParticles = new GameObject[10];
         public GameObject[] shipParticles = new GameObject[10];
-        Random rand;
+        System.Random rand;
         GameObject[] tempArray;
         Transform direction;
         int spread;
@@ -22,6 +22,12 @@ public class particleDestroy : MonoBehaviour {
         {
                 // Asteroid debris is the default set. shipDestruction switches tempArray to the
                 // ship set.
+                tempArray = objectParticles;
+        }
+
+        // The engine fills objectParticles after the constructor, so the default set is taken
+        // again once it is there.
+        void Awake () {
                 tempArray = objectParticles;
         }
 
@@ -193,7 +199,7 @@ public class particleDestroy : MonoBehaviour {
 
                                 Instantiate (tempArray [r], this.transform.position,
 				                        Quaternion.Euler (0, 0, 
-				                        direction.rotation.z * 180 + Random.Range (-spread, spread)));
+				                        direction.rotation.eulerAngles.z + Random.Range (-spread, spread)));
 
                                 particleCount--;
                         }
@@ -212,7 +218,7 @@ public class particleDestroy : MonoBehaviour {
 
                     Instantiate (tempArray [0], this.transform.position,
                                 Quaternion.Euler (0, 0,
-                direction.rotation.z * 180 + Random.Range (-dustCount, dustCount)));
+                direction.rotation.eulerAngles.z + Random.Range (-dustCount, dustCount)));
             }
     }
 }

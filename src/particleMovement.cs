@@ -7,7 +7,7 @@ using UnityEngine;
 [System.Serializable]
 public class particleMovement : MonoBehaviour {
         public Rigidbody2D RB;
-        Random rand;
+        System.Random rand;
         // Use this for initialization
         void Start () {
                 // A lifetime of 0 means the object is never auto-destroyed. This applies to

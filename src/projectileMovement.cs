@@ -10,7 +10,7 @@ public class projectileMovement : MonoBehaviour
     public GameObject weaponDust;
     public GameObject weaponParticle;
     private player playerScript;
-    private UnityEngine.Random rand;
+    private System.Random rand;
 
     public float Speed;
     public float Life;
@@ -42,7 +42,7 @@ public class projectileMovement : MonoBehaviour
         rotationMath();
 
         // move the bullet
-        this.transform.Translate(PlayerObject.transform.up * (relativeSpeed * Time.deltaTime));
+        this.transform.Translate(Vector3.up * (relativeSpeed * Time.deltaTime));
     }
 
     // rotation math of the bullet
@@ -70,7 +70,7 @@ public class projectileMovement : MonoBehaviour
         {
             // Loops run from the count down to 0 inclusive, so 51 dust and 11 particles spawn.
             for (; maxParticles >= 0; maxParticles--)
-                Instantiate(weaponDust, this.transform.position, Quaternion.Euler(0, 0, this.transform.rotation.z * 180f + UnityEngine.Random.Range(-25f, 25f)));
+                Instantiate(weaponDust, this.transform.position, Quaternion.Euler(0, 0, this.transform.rotation.eulerAngles.z + UnityEngine.Random.Range(-25f, 25f)));
             for (; maxParticle1 >= 0; maxParticle1--)
                 Instantiate(this.weaponParticle, this.transform.position, Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f)));
 

@@ -69,9 +69,8 @@ public class projectileSpawn : MonoBehaviour
 				}
 				else
 				{
-					// SplitSpawn checks each kind's split value itself, so the same call can also
-					// fire the other kind's fan.
-					SplitSpawn();
+					// SplitSpawn fires only the kind that it is told has reloaded.
+					SplitSpawn(1, 0);
 				}
 			}
 			else
@@ -86,7 +85,7 @@ public class projectileSpawn : MonoBehaviour
 				}
 				else
 				{
-					SplitSpawn();
+					SplitSpawn(0, 1);
 				}
 			}
 			else
@@ -110,7 +109,7 @@ public class projectileSpawn : MonoBehaviour
 		UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 	}
 
-	public virtual void SplitSpawn()
+	public virtual void SplitSpawn(int energy, int missile)
 	{
 		int num = default(int);
 		Quaternion rotation = PlayerObject.transform.rotation;
@@ -121,18 +120,18 @@ public class projectileSpawn : MonoBehaviour
 			while (num >= -2)
 			{
 				rotation = PlayerObject.transform.rotation;
-				// The two spreads are added, so when both kinds fan at once each widens the
-				// other's fan. With energySpread 4 and no missile spread, num 2 gives 360 - 8 =
+				// The two spreads are added, so when both kinds fan each widens the other's fan.
+				// With energySpread 4 and no missile spread, num 2 gives 360 - 8 =
 				// 352 and num -2 gives 368, which is 8 degrees either side of the ship's heading.
 				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
-				if (itemStorage.energyEquip == 1 && energySplit == 1)
+				if (energy == 1 && energySplit == 1)
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 				}
 				else
 				{
 				}
-				if (itemStorage.missileEquip == 1 && missileSplit == 1)
+				if (missile == 1 && missileSplit == 1)
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}
@@ -150,14 +149,14 @@ public class projectileSpawn : MonoBehaviour
 		{
 			num = 2;
 			rotation = PlayerObject.transform.rotation;
-			if (itemStorage.energyEquip == 1 && energySplit == 2)
+			if (energy == 1 && energySplit == 2)
 			{
 				UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 			}
 			else
 			{
 			}
-			if (itemStorage.missileEquip == 1 && missileSplit == 2)
+			if (missile == 1 && missileSplit == 2)
 			{
 				UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 			}
@@ -168,14 +167,14 @@ public class projectileSpawn : MonoBehaviour
 			{
 				rotation = PlayerObject.transform.rotation;
 				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
-				if (itemStorage.energyEquip == 1 && energySplit == 2)
+				if (energy == 1 && energySplit == 2)
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 				}
 				else
 				{
 				}
-				if (itemStorage.missileEquip == 1 && missileSplit == 2)
+				if (missile == 1 && missileSplit == 2)
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}
@@ -194,14 +193,14 @@ public class projectileSpawn : MonoBehaviour
 		{
 			num = 6;
 			rotation = PlayerObject.transform.rotation;
-			if (itemStorage.energyEquip == 1 && energySplit == 4)
+			if (energy == 1 && energySplit == 4)
 			{
 				UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 			}
 			else
 			{
 			}
-			if (itemStorage.missileEquip == 1 && missileSplit == 4)
+			if (missile == 1 && missileSplit == 4)
 			{
 				UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 			}
@@ -212,14 +211,14 @@ public class projectileSpawn : MonoBehaviour
 			{
 				rotation = PlayerObject.transform.rotation;
 				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
-				if (itemStorage.energyEquip == 1 && energySplit == 4)
+				if (energy == 1 && energySplit == 4)
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 				}
 				else
 				{
 				}
-				if (itemStorage.missileEquip == 1 && missileSplit == 4)
+				if (missile == 1 && missileSplit == 4)
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}

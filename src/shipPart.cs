@@ -23,9 +23,7 @@ public class shipPart : MonoBehaviour
             Instantiate(shipEdgeObject, tempVector, Quaternion.Euler(0, 0, 90), this.gameObject.transform);
             tempVector.x = tempVector.x + 0.174f;
             Instantiate(shipEdgeObject, tempVector, Quaternion.Euler(0, 0, -90), this.gameObject.transform);
-            // Sets x to absolute zero rather than back to the pod's x, so the third edge sits at
-            // world x 0.
-            tempVector.x = 0;
+            tempVector.x = transform.position.x;
             tempVector.y = tempVector.y - 0.087f;
             Instantiate(shipEdgeObject, tempVector, Quaternion.Euler(0, 0, 180), this.gameObject.transform);
         }

@@ -7,7 +7,7 @@ public class weaponParticle : MonoBehaviour
     public GameObject energyTrail;
     private int dustTime;
     private int trailTime;
-    Random rand;
+    System.Random rand;
     int tempRotation;
     float spread;
     // Start is called before the first frame update

@@ -36,8 +36,9 @@ public class CombatTests
         Game.Run("frames 10");
         Assert.Equal(1, Game.Count("singleBlast(Clone)"));
         var shot = Game.Find("singleBlast(Clone)");
-        Game.Run("frames 20");
+        Game.Run("axis Horizontal 1", "frames 20");
         Assert.True(shot.transform.position.y > 2);
+        Assert.Equal(0, shot.transform.position.x, 3);
         Assert.True(Game.Count("energyTrail(Clone)") > 0 && Game.Count("energyDust(Clone)") > 0);
         Game.Run("frames 80");
         Assert.True(shot == null);
@@ -57,14 +58,24 @@ public class CombatTests
         Game.Run("frames 10");
         Assert.Equal(1, Game.Count("smallMissile(Clone)"));
         Assert.True(Game.Count("energyDust(Clone)") >= 15);
+
+        Game.New();
+        Game.Run("frames 1", "click dualBlastObject", "click smallMissileObject");
+        projectileSpawn.missileSplit = 2;
+        Game.Run("button Fire 1", "frames 105");
+        Assert.Equal((3, 0), (Game.Count("dualBlast(Clone)"), Game.Count("smallMissile(Clone)")));
+        Game.Run("frames 50");
+        Assert.Equal((3, 3), (Game.Count("dualBlast(Clone)"), Game.Count("smallMissile(Clone)")));
     }
 
     [Fact]
     public void AShotBreaksAnAsteroidIntoDebrisAndOneOre()
     {
-        Fire("singleBlastObject");
+        Game.Run("frames 1", "axis Horizontal -1", "frames 225", "axis Horizontal 0", "click singleBlastObject", "button Fire 1", "frames 1");
+        Assert.Equal(90, Game.Find("singleBlast(Clone)").transform.rotation.eulerAngles.z, 1);
         var rock = Game.Find("smallAsteroid(Clone)").transform.position;
         Game.Run("touch singleBlast(Clone) smallAsteroid(Clone)");
+        Assert.All(Engine.objects.Where(o => o.name == "asteroidDust(Clone)"), o => Assert.InRange(o.transform.rotation.eulerAngles.z, 40, 140));
         Assert.Equal(0, Game.Count("singleBlast(Clone)"));
         Assert.Equal(51, Game.Count("weaponDust(Clone)"));
         Assert.Equal(11, Game.Count("weaponParticle(Clone)"));

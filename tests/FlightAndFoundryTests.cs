@@ -25,6 +25,14 @@ public class FlightAndFoundryTests
     }
 
     [Fact]
+    public void TheShipsEdgesStandOnThePodWhereverItStarts()
+    {
+        Game.Find("Player").transform.position = new Vector3(5, 3);
+        Game.Run("frames 1");
+        Assert.Equal(3, Engine.objects.Count(o => o.name == "shipEdge(Clone)" && o.transform.position.x > 4.9f && o.transform.position.x < 5.1f));
+    }
+
+    [Fact]
     public void SpaceIsFilledOnceAndSlidesAStripAtATimeAsTheShipNearsAnEdge()
     {
         Game.Run("frames 1");

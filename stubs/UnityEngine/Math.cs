@@ -79,7 +79,7 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
-    public class Random
+    public static class Random
     {
         static readonly System.Random generator = new System.Random();
 
