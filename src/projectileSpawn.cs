@@ -43,10 +43,6 @@ public class projectileSpawn : MonoBehaviour
 	[NonSerialized]
 	public static float missileFireRate;
 
-	public projectileSpawn()
-	{
-	}
-
 	public virtual void Start()
 	{
 		playerScript = (player)PlayerObject.GetComponent(typeof(player));
@@ -56,7 +52,7 @@ public class projectileSpawn : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (Input.GetButton("Fire") && (UnityEngine.Object)PlayerObject != (UnityEngine.Object)null)
+		if (Input.GetButton("Fire") && PlayerObject != null)
 		{
 			if (itemStorage.energyEquip == 1 && statusBarScale.energyReloaded == 1)
 			{
@@ -73,9 +69,6 @@ public class projectileSpawn : MonoBehaviour
 					SplitSpawn(1, 0);
 				}
 			}
-			else
-			{
-			}
 			if (itemStorage.missileEquip == 1 && statusBarScale.missileReloaded == 1)
 			{
 				statusBarScale.missileReloaded = 0;
@@ -88,12 +81,6 @@ public class projectileSpawn : MonoBehaviour
 					SplitSpawn(0, 1);
 				}
 			}
-			else
-			{
-			}
-		}
-		else
-		{
 		}
 	}
 
@@ -111,7 +98,7 @@ public class projectileSpawn : MonoBehaviour
 
 	public virtual void SplitSpawn(int energy, int missile)
 	{
-		int num = default(int);
+		int num = 0;
 		Quaternion rotation = PlayerObject.transform.rotation;
 		// Split 1 fires two shots and no centre shot, because the loop only runs for num 2 and -2.
 		if (energySplit == 1 || missileSplit == 1)
@@ -128,21 +115,12 @@ public class projectileSpawn : MonoBehaviour
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 				}
-				else
-				{
-				}
 				if (missile == 1 && missileSplit == 1)
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}
-				else
-				{
-				}
 				num -= 4;
 			}
-		}
-		else
-		{
 		}
 		// Split 2 fires a centre shot plus the same two offset shots: three in all.
 		if (energySplit == 2 || missileSplit == 2)
@@ -153,15 +131,9 @@ public class projectileSpawn : MonoBehaviour
 			{
 				UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 			}
-			else
-			{
-			}
 			if (missile == 1 && missileSplit == 2)
 			{
 				UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
-			}
-			else
-			{
 			}
 			while (num >= -2)
 			{
@@ -171,21 +143,12 @@ public class projectileSpawn : MonoBehaviour
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 				}
-				else
-				{
-				}
 				if (missile == 1 && missileSplit == 2)
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}
-				else
-				{
-				}
 				num -= 4;
 			}
-		}
-		else
-		{
 		}
 		// Split 4 fires a centre shot plus num 6, 2, -2 and -6: five in all. With a combined
 		// spread of 4 the offsets are ±8 and ±24 degrees.
@@ -197,15 +160,9 @@ public class projectileSpawn : MonoBehaviour
 			{
 				UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 			}
-			else
-			{
-			}
 			if (missile == 1 && missileSplit == 4)
 			{
 				UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
-			}
-			else
-			{
 			}
 			while (num >= -6)
 			{
@@ -215,25 +172,12 @@ public class projectileSpawn : MonoBehaviour
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
 				}
-				else
-				{
-				}
 				if (missile == 1 && missileSplit == 4)
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}
-				else
-				{
-				}
 				num -= 4;
 			}
 		}
-		else
-		{
-		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

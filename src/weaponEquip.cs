@@ -58,16 +58,13 @@ public class weaponEquip : MonoBehaviour
 				itemStorage.itemArray[num3] = 1;
 				num2 = 1;
 			}
-			else
-			{
-			}
 			num3++;
 		}
 	}
 
 	public virtual void OnMouseDown()
 	{
-		int num = default(int);
+		int num = 0;
 		int num2 = 0;
 		int num3 = 0;
 		// The tag decides which equip flag applies. For any other tag num stays 0, so the item is
@@ -76,15 +73,9 @@ public class weaponEquip : MonoBehaviour
 		{
 			num = itemStorage.energyEquip;
 		}
-		else
-		{
-		}
 		if (this.gameObject.tag == "Missile")
 		{
 			num = itemStorage.missileEquip;
-		}
-		else
-		{
 		}
 		if (num == 0)
 		{
@@ -97,9 +88,6 @@ public class weaponEquip : MonoBehaviour
 					setWeapon();
 					itemStorage.itemArray[num2] = 0;
 					num3 = 1;
-				}
-				else
-				{
 				}
 				num2++;
 			}
@@ -129,14 +117,8 @@ public class weaponEquip : MonoBehaviour
 					{
 						itemStorage.missileEquip = 0;
 					}
-					else
-					{
-					}
 				}
 				equipped = 0;
-			}
-			else
-			{
 			}
 		}
 	}
@@ -180,14 +162,8 @@ public class weaponEquip : MonoBehaviour
 						projectileSpawn.energySpread = 0;
 						state = 1;
 					}
-					else
-					{
-					}
 				}
 			}
-		}
-		else
-		{
 		}
 		if (this.gameObject.tag == "Missile")
 		{
@@ -201,16 +177,6 @@ public class weaponEquip : MonoBehaviour
 				projectileSpawn.missileSpread = 0;
 				state = 2;
 			}
-			else
-			{
-			}
 		}
-		else
-		{
-		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
