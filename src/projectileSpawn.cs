@@ -98,19 +98,19 @@ public class projectileSpawn : MonoBehaviour
 
 	public virtual void SplitSpawn(int energy, int missile)
 	{
-		int num = 0;
+		int offset = 0;
 		Quaternion rotation = PlayerObject.transform.rotation;
-		// Split 1 fires two shots and no centre shot, because the loop only runs for num 2 and -2.
+		// Split 1 fires two shots and no centre shot: the loop only runs for offset 2 and -2.
 		if (energySplit == 1 || missileSplit == 1)
 		{
-			num = 2;
-			while (num >= -2)
+			offset = 2;
+			while (offset >= -2)
 			{
 				rotation = PlayerObject.transform.rotation;
 				// The two spreads are added, so when both kinds fan each widens the other's fan.
-				// With energySpread 4 and no missile spread, num 2 gives 360 - 8 =
-				// 352 and num -2 gives 368, which is 8 degrees either side of the ship's heading.
-				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
+				// With energySpread 4 and no missile spread, offset 2 gives 360 - 8 =
+				// 352 and offset -2 gives 368, which is 8 degrees either side of the ship's heading.
+				rotation *= Quaternion.Euler(0f, 0f, 360 - offset * (energySpread + missileSpread));
 				if (energy == 1 && energySplit == 1)
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
@@ -119,13 +119,13 @@ public class projectileSpawn : MonoBehaviour
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}
-				num -= 4;
+				offset -= 4;
 			}
 		}
 		// Split 2 fires a centre shot plus the same two offset shots: three in all.
 		if (energySplit == 2 || missileSplit == 2)
 		{
-			num = 2;
+			offset = 2;
 			rotation = PlayerObject.transform.rotation;
 			if (energy == 1 && energySplit == 2)
 			{
@@ -135,10 +135,10 @@ public class projectileSpawn : MonoBehaviour
 			{
 				UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 			}
-			while (num >= -2)
+			while (offset >= -2)
 			{
 				rotation = PlayerObject.transform.rotation;
-				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
+				rotation *= Quaternion.Euler(0f, 0f, 360 - offset * (energySpread + missileSpread));
 				if (energy == 1 && energySplit == 2)
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
@@ -147,14 +147,14 @@ public class projectileSpawn : MonoBehaviour
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}
-				num -= 4;
+				offset -= 4;
 			}
 		}
-		// Split 4 fires a centre shot plus num 6, 2, -2 and -6: five in all. With a combined
+		// Split 4 fires a centre shot plus offset 6, 2, -2 and -6: five in all. With a combined
 		// spread of 4 the offsets are ±8 and ±24 degrees.
 		if (energySplit == 4 || missileSplit == 4)
 		{
-			num = 6;
+			offset = 6;
 			rotation = PlayerObject.transform.rotation;
 			if (energy == 1 && energySplit == 4)
 			{
@@ -164,10 +164,10 @@ public class projectileSpawn : MonoBehaviour
 			{
 				UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 			}
-			while (num >= -6)
+			while (offset >= -6)
 			{
 				rotation = PlayerObject.transform.rotation;
-				rotation *= Quaternion.Euler(0f, 0f, 360 - num * (energySpread + missileSpread));
+				rotation *= Quaternion.Euler(0f, 0f, 360 - offset * (energySpread + missileSpread));
 				if (energy == 1 && energySplit == 4)
 				{
 					UnityEngine.Object.Instantiate(EnergyWeapon, this.transform.position, rotation);
@@ -176,7 +176,7 @@ public class projectileSpawn : MonoBehaviour
 				{
 					UnityEngine.Object.Instantiate(MissileWeapon, this.transform.position, rotation);
 				}
-				num -= 4;
+				offset -= 4;
 			}
 		}
 	}

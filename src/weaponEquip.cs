@@ -44,52 +44,52 @@ public class weaponEquip : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int num2 = 0;
-		int num3 = 0;
+		int found = 0;
+		int slot = 0;
 		playerScript = (player)bottomGUI.GetComponent(typeof(player));
 		itemStorageScript = (itemStorage)bottomGUI.GetComponent(typeof(itemStorage));
 		projectileSpawnScript = (projectileSpawn)weaponSpawner.GetComponent(typeof(projectileSpawn));
-		while (num3 < storage.Length)
+		while (slot < storage.Length)
 		{
-			// Only the first storage slot at this item's position is marked occupied; num2 stops
+			// Only the first storage slot at this item's position is marked occupied; found stops
 			// later matches.
-			if (this.transform.position == storage[num3].transform.position && num2 == 0)
+			if (this.transform.position == storage[slot].transform.position && found == 0)
 			{
-				itemStorage.itemArray[num3] = 1;
-				num2 = 1;
+				itemStorage.itemArray[slot] = 1;
+				found = 1;
 			}
-			num3++;
+			slot++;
 		}
 	}
 
 	public virtual void OnMouseDown()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		// The tag decides which equip flag applies. For any other tag num stays 0, so the item is
-		// treated as equippable.
+		int kindEquipped = 0;
+		int slot = 0;
+		int found = 0;
+		// The tag decides which equip flag applies. For any other tag kindEquipped stays 0, so the
+		// item is treated as equippable.
 		if (this.gameObject.tag == "Energy")
 		{
-			num = itemStorage.energyEquip;
+			kindEquipped = itemStorage.energyEquip;
 		}
 		if (this.gameObject.tag == "Missile")
 		{
-			num = itemStorage.missileEquip;
+			kindEquipped = itemStorage.missileEquip;
 		}
-		if (num == 0)
+		if (kindEquipped == 0)
 		{
 			// The item is equipped only if it sits exactly on a storage slot. That slot is then
-			// freed, and num3 stops the search.
-			while (num2 < itemStorage.itemArray.Length && num3 == 0)
+			// freed, and found stops the search.
+			while (slot < itemStorage.itemArray.Length && found == 0)
 			{
-				if (this.transform.position == storage[num2].transform.position)
+				if (this.transform.position == storage[slot].transform.position)
 				{
 					setWeapon();
-					itemStorage.itemArray[num2] = 0;
-					num3 = 1;
+					itemStorage.itemArray[slot] = 0;
+					found = 1;
 				}
-				num2++;
+				slot++;
 			}
 			// weaponItemLocation is set only inside setWeapon, so this move depends on a slot
 			// having matched above.
@@ -100,13 +100,13 @@ public class weaponEquip : MonoBehaviour
 		{
 			// Unequipping needs both the category flag and this item's own flag, so clicking a
 			// second item of an already-equipped kind does nothing.
-			if (num == 1 && equipped == 1)
+			if (kindEquipped == 1 && equipped == 1)
 			{
 				// The returned index is used directly as a storage index, so openSlot must return
 				// a value inside storage.
-				num2 = itemStorageScript.openSlot();
-				this.transform.position = storage[num2].transform.position;
-				itemStorage.itemArray[num2] = 1;
+				slot = itemStorageScript.openSlot();
+				this.transform.position = storage[slot].transform.position;
+				itemStorage.itemArray[slot] = 1;
 				if (this.gameObject.tag == "Energy")
 				{
 					itemStorage.energyEquip = 0;
