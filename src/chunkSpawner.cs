@@ -11,7 +11,7 @@ public class chunkSpawner : MonoBehaviour
     public GameObject[] Stars = new GameObject[2];
     public GameObject[] Asteroids = new GameObject[3];
     int state;
-    Vector3 temp;
+    Vector3 spawnPosition;
     System.Random rand;
     // Start is called before the first frame update
     void Start()
@@ -69,33 +69,33 @@ public class chunkSpawner : MonoBehaviour
     {
         int randomObject;
         // With spawnRange 20 this makes 200 stars and 40 asteroids per call.
-        int temp2 = (int)(spawnRange * 10);
-        int temp3 = (int)(spawnRange * 2);
+        int starsLeft = (int)(spawnRange * 10);
+        int asteroidsLeft = (int)(spawnRange * 2);
         // Signals despawnRange scripts to remove objects now outside the window this frame.
         player.despawn = 1;
-        while(temp2 > 0 || temp3 > 0)
+        while(starsLeft > 0 || asteroidsLeft > 0)
         {
             if (direction == 1)
             {
-                if(state == 0) temp = new Vector3(transform.position.x + (Random.Range(spawnRange, -spawnRange)), player.spawnRangeY.x - Random.Range(0, (spawnRange)), 0);
-                if (state == 1) temp = new Vector3(transform.position.x + (Random.Range(spawnRange, -spawnRange)), player.spawnRangeY.y + Random.Range(0, (spawnRange)), 0);
+                if(state == 0) spawnPosition = new Vector3(transform.position.x + (Random.Range(spawnRange, -spawnRange)), player.spawnRangeY.x - Random.Range(0, (spawnRange)), 0);
+                if (state == 1) spawnPosition = new Vector3(transform.position.x + (Random.Range(spawnRange, -spawnRange)), player.spawnRangeY.y + Random.Range(0, (spawnRange)), 0);
             }
             if (direction == 0)
             {
-                if(state == 0) temp = new Vector3(player.spawnRangeX.x - Random.Range(0, (spawnRange)), transform.position.y + (Random.Range(spawnRange, -spawnRange)), 0);
-                if (state == 1) temp = new Vector3(player.spawnRangeX.y + Random.Range(0, (spawnRange)), transform.position.y + (Random.Range(spawnRange, -spawnRange)), 0);
+                if(state == 0) spawnPosition = new Vector3(player.spawnRangeX.x - Random.Range(0, (spawnRange)), transform.position.y + (Random.Range(spawnRange, -spawnRange)), 0);
+                if (state == 1) spawnPosition = new Vector3(player.spawnRangeX.y + Random.Range(0, (spawnRange)), transform.position.y + (Random.Range(spawnRange, -spawnRange)), 0);
             }
             if (direction == 3)
             {
-                temp = new Vector3(transform.position.x + (Random.Range(-spawnRange, spawnRange)), transform.position.y + (Random.Range(spawnRange, -spawnRange)), 0);
+                spawnPosition = new Vector3(transform.position.x + (Random.Range(-spawnRange, spawnRange)), transform.position.y + (Random.Range(spawnRange, -spawnRange)), 0);
             }
-            if (temp2 > 0)
+            if (starsLeft > 0)
             {
                 randomObject = Random.Range(0, 2);
-                Instantiate(Stars[randomObject], temp, Quaternion.Euler(0, 0, Random.Range(0, 360)), StarParent.transform);
-                temp2--;
+                Instantiate(Stars[randomObject], spawnPosition, Quaternion.Euler(0, 0, Random.Range(0, 360)), StarParent.transform);
+                starsLeft--;
             }
-            if(temp3 > 0)
+            if(asteroidsLeft > 0)
             {
                 // Values 0 to 5 give small-index asteroids 60% of the time, 6 to 7 give 20%, and 8
                 // to 9 give 20%.
@@ -103,8 +103,8 @@ public class chunkSpawner : MonoBehaviour
                 if (randomObject <= 5) randomObject = 0;
                 if (randomObject < 8 && randomObject > 5) randomObject = 1;
                 if (randomObject >= 8) randomObject = 2;
-                Instantiate(Asteroids[randomObject], temp, Quaternion.Euler(0, 0, Random.Range(0, 360)), AsteroidParent.transform);
-                temp3--;
+                Instantiate(Asteroids[randomObject], spawnPosition, Quaternion.Euler(0, 0, Random.Range(0, 360)), AsteroidParent.transform);
+                asteroidsLeft--;
             }
         }
 

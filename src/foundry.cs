@@ -33,9 +33,9 @@ public class foundry : MonoBehaviour {
         /// The colliders are nested, so drag steps up from 0 to 1 when the ship enters the outer
         /// zone and to 2 at the inner zone. On exit it steps back down in reverse order.
         /// </summary>
-        public void OnTriggerEnter2D(Collider2D temp)
+        public void OnTriggerEnter2D(Collider2D collider)
         {
-                if (temp.gameObject.tag == "shipPart") {
+                if (collider.gameObject.tag == "shipPart") {
                         if (this.name == "foundryCenter") {
                                 playerMovement.linearDrag = 1;
                                 foundryMenuObject.SetActive (true);
@@ -51,9 +51,9 @@ public class foundry : MonoBehaviour {
                 }
         }
 
-        public void OnTriggerExit2D(Collider2D temp)
+        public void OnTriggerExit2D(Collider2D collider)
         {
-                if (temp.gameObject.tag == "shipPart") {
+                if (collider.gameObject.tag == "shipPart") {
                         if (this.name == "foundryCenter") {
                                 // Leaving the outer zone resets drag and closes both foundry
                                 // menus. The locator arrow shows again so the player can find the

@@ -14,9 +14,9 @@ public class oreSpawn : MonoBehaviour
     public GameObject fluoriteOre;
     System.Random rand;
 
-    void OnTriggerEnter2D(Collider2D temp)
+    void OnTriggerEnter2D(Collider2D collider)
     {
-        if(temp.gameObject.tag == "Projectile")
+        if(collider.gameObject.tag == "Projectile")
         {
             // Range 1 to 100 splits into weighted bands: copper 40%, silver 20%, gold 12%, down to
             // fluorite at 1%.

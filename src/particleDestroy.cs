@@ -13,22 +13,22 @@ public class particleDestroy : MonoBehaviour {
         public GameObject[] objectParticles = new GameObject[10];
         public GameObject[] shipParticles = new GameObject[10];
         System.Random rand;
-        GameObject[] tempArray;
+        GameObject[] particleSet;
         Transform direction;
         int spread;
         int particleCount;
 
         public particleDestroy()
         {
-                // Asteroid debris is the default set. shipDestruction switches tempArray to the
+                // Asteroid debris is the default set. shipDestruction switches particleSet to the
                 // ship set.
-                tempArray = objectParticles;
+                particleSet = objectParticles;
         }
 
         // The engine fills objectParticles after the constructor, so the default set is taken
         // again once it is there.
         void Awake () {
-                tempArray = objectParticles;
+                particleSet = objectParticles;
         }
 
         // Use this for initialization
@@ -36,26 +36,26 @@ public class particleDestroy : MonoBehaviour {
                 playerScript = (player)PlayerObject.GetComponent (typeof(player));
         }
 	
-        public void OnTriggerEnter2D(Collider2D temp)
+        public void OnTriggerEnter2D(Collider2D collider)
         {
-                direction = temp.transform;
+                direction = collider.transform;
 
                 // The else binds to the Time.time check. During the first 5 s, asteroids touching
                 // the ring are removed without debris, which clears any spawned overlapping the
                 // foundry.
-                if (temp.gameObject.name == "foundryRing1")
+                if (collider.gameObject.name == "foundryRing1")
                         if (Time.time > 5)
                                 preDestruction ();
                         else
                                 Destroy (this.gameObject);
 
-                if (temp.gameObject.tag == "Projectile") {
+                if (collider.gameObject.tag == "Projectile") {
                         preDestruction ();
                 }
 
                 // The asteroid breaks first. Destroy is deferred to the end of the frame, so
                 // shipDestruction can still use this object's position afterwards.
-                if (temp.gameObject.tag == "shipPart") {
+                if (collider.gameObject.tag == "shipPart") {
                         preDestruction ();
                         if (player.currentHealth <= 0) {
                                 shipDestruction ();
@@ -155,10 +155,10 @@ public class particleDestroy : MonoBehaviour {
 
         void shipDestruction()
         {
-                tempArray = shipParticles;
+                particleSet = shipParticles;
                 spread = 0;
 
-                // With spread 0 and index 0, r stays 0, so this spawns 201 copies of
+                // With spread 0 and arrayLocation 0, index stays 0, so this spawns 201 copies of
                 // shipParticles[0] at random angles.
                 particleCount = 200;
                 destruction (0);
@@ -180,24 +180,24 @@ public class particleDestroy : MonoBehaviour {
         /// 5 picks 4 to 6, and 8 picks 7 to 9. A value of 0 always uses index 0 when spread is 0.
         /// </summary>
         void destruction(int arrayLocation){
-		int r = new int();
+		int index = 0;
                 // With spread 0, pieces go in fully random directions. Otherwise they fan out
                 // within ±spread degrees of the hitting object's rotation.
                 if (spread == 0) {
                         while (particleCount >= 0) {
                                 if (arrayLocation != 0)
-                                        r = Random.Range (arrayLocation - 1, arrayLocation + 2);
+                                        index = Random.Range (arrayLocation - 1, arrayLocation + 2);
 
-                                Instantiate (tempArray [r], this.transform.position,
+                                Instantiate (particleSet [index], this.transform.position,
 				                        Quaternion.Euler (0, 0, Random.Range (0f, 360f)));
 
                                 particleCount--;
                         }
                 } else {
                         while (particleCount >= 0) {
-                                r = Random.Range (arrayLocation - 1, arrayLocation + 2);
+                                index = Random.Range (arrayLocation - 1, arrayLocation + 2);
 
-                                Instantiate (tempArray [r], this.transform.position,
+                                Instantiate (particleSet [index], this.transform.position,
 				                        Quaternion.Euler (0, 0, 
 				                        direction.rotation.eulerAngles.z + Random.Range (-spread, spread)));
 
@@ -216,7 +216,7 @@ public class particleDestroy : MonoBehaviour {
             {
                 dustCount--;
 
-                    Instantiate (tempArray [0], this.transform.position,
+                    Instantiate (particleSet [0], this.transform.position,
                                 Quaternion.Euler (0, 0,
                 direction.rotation.eulerAngles.z + Random.Range (-dustCount, dustCount)));
             }

@@ -62,7 +62,7 @@ public class player : MonoBehaviour
     public static int level3Bought = 0;
     public static int selectedLevel = 1;
     public static int persistance = 1;
-    Rigidbody2D TempRB;
+    Rigidbody2D RB;
     public static int despawn = 0;
     public static float playerDirection;
     public static Vector2 speedVector;
@@ -71,7 +71,7 @@ public class player : MonoBehaviour
 
     void Start()
     {
-        TempRB = (Rigidbody2D)this.GetComponent(typeof(Rigidbody2D));
+        RB = (Rigidbody2D)this.GetComponent(typeof(Rigidbody2D));
     }
 
     // Update is called once per frame

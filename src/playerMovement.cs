@@ -6,13 +6,13 @@ public class playerMovement : MonoBehaviour
     public GameObject PlayerObject;
     public GameObject PlayerParent;
     private player playerScript;
-    Rigidbody2D TempRB;
+    Rigidbody2D RB;
     public static float linearDrag;
     // Start is called before the first frame update
     void Start()
     {
         playerScript = (player)PlayerObject.GetComponent(typeof(player));
-        TempRB = (Rigidbody2D)this.GetComponent(typeof(Rigidbody2D));
+        RB = (Rigidbody2D)this.GetComponent(typeof(Rigidbody2D));
         linearDrag = 0;
     }
     void FixedUpdate()
@@ -25,7 +25,7 @@ public class playerMovement : MonoBehaviour
             {
                 // Records heading only while thrusting, so other scripts see the last thrust
                 // direction, not the current facing.
-                TempRB.AddForce(transform.up * (5 * player.totalSpeed) * Input.GetAxis("Vertical") * Time.deltaTime);
+                RB.AddForce(transform.up * (5 * player.totalSpeed) * Input.GetAxis("Vertical") * Time.deltaTime);
                 player.playerDirection = transform.localRotation.eulerAngles.z;
             }
         }
@@ -40,9 +40,9 @@ public class playerMovement : MonoBehaviour
     void Update()
     {
         // Any value other than 1 or 2 falls back to light drag of 0.2 for drifting.
-        if (linearDrag == 1) TempRB.drag = 1;
-        else if (linearDrag == 2) TempRB.drag = 2;
-        else TempRB.drag = 0.2f;
-        player.speedVector = TempRB.velocity;
+        if (linearDrag == 1) RB.drag = 1;
+        else if (linearDrag == 2) RB.drag = 2;
+        else RB.drag = 0.2f;
+        player.speedVector = RB.velocity;
     }
 }

@@ -61,12 +61,12 @@ public class projectileMovement : MonoBehaviour
     }
 
     // when the bullet hits a destructible
-    virtual public void OnTriggerEnter2D(Collider2D temp)
+    virtual public void OnTriggerEnter2D(Collider2D collider)
     {
         int maxParticles = 50;
         int maxParticle1 = 10;
 
-        if (temp.gameObject.tag == "Destructible" || temp.gameObject.tag == "asteroidParticle")
+        if (collider.gameObject.tag == "Destructible" || collider.gameObject.tag == "asteroidParticle")
         {
             // Loops run from the count down to 0 inclusive, so 51 dust and 11 particles spawn.
             for (; maxParticles >= 0; maxParticles--)

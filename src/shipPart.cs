@@ -6,26 +6,26 @@ public class shipPart : MonoBehaviour
     public GameObject PlayerObject;
     private player playerScript;
     public GameObject shipEdgeObject;
-    private Vector3 tempVector;
+    private Vector3 edgePosition;
     private GameObject tempObject;
 
     void Start()
     {
         playerScript = (player)PlayerObject.GetComponent(typeof(player));
-        tempVector = transform.position;
+        edgePosition = transform.position;
         if(this.name == "AcornPod")
         {
             // Adds to static base stats each time an AcornPod starts, and OnDestroy resets them
             // only when the player is destroyed.
             player.Speed+=1;
             player.Mobility+=1;
-            tempVector.x = tempVector.x - 0.087f;
-            Instantiate(shipEdgeObject, tempVector, Quaternion.Euler(0, 0, 90), this.gameObject.transform);
-            tempVector.x = tempVector.x + 0.174f;
-            Instantiate(shipEdgeObject, tempVector, Quaternion.Euler(0, 0, -90), this.gameObject.transform);
-            tempVector.x = transform.position.x;
-            tempVector.y = tempVector.y - 0.087f;
-            Instantiate(shipEdgeObject, tempVector, Quaternion.Euler(0, 0, 180), this.gameObject.transform);
+            edgePosition.x = edgePosition.x - 0.087f;
+            Instantiate(shipEdgeObject, edgePosition, Quaternion.Euler(0, 0, 90), this.gameObject.transform);
+            edgePosition.x = edgePosition.x + 0.174f;
+            Instantiate(shipEdgeObject, edgePosition, Quaternion.Euler(0, 0, -90), this.gameObject.transform);
+            edgePosition.x = transform.position.x;
+            edgePosition.y = edgePosition.y - 0.087f;
+            Instantiate(shipEdgeObject, edgePosition, Quaternion.Euler(0, 0, 180), this.gameObject.transform);
         }
             
     }
@@ -36,58 +36,58 @@ public class shipPart : MonoBehaviour
             this.gameObject.SetActive(false);
         }
     }
-    void OnTriggerEnter2D(Collider2D temp)
+    void OnTriggerEnter2D(Collider2D collider)
     {
-        if(temp.gameObject.tag == "Destructible" || temp.gameObject.tag == "asteroidParticle") 
+        if(collider.gameObject.tag == "Destructible" || collider.gameObject.tag == "asteroidParticle") 
         {
-            int tempDamage = 0;
+            int damage = 0;
 
-            if (temp.gameObject.name == "smallAsteroid(Clone)")
+            if (collider.gameObject.name == "smallAsteroid(Clone)")
             {
-                tempDamage = 100;
+                damage = 100;
             }
-            if (temp.gameObject.name == "mediumAsteroid(Clone)")
+            if (collider.gameObject.name == "mediumAsteroid(Clone)")
             {
-                tempDamage = 300;
+                damage = 300;
             }
-            if (temp.gameObject.name == "largeAsteroid(Clone)")
+            if (collider.gameObject.name == "largeAsteroid(Clone)")
             {
-                tempDamage = 500;
+                damage = 500;
             }
-            if (temp.gameObject.name == "asteroidPieceSmall1(Clone)" || temp.gameObject.name == "asteroidPieceSmall2(Clone)" || temp.gameObject.name == "asteroidPieceSmall3(Clone)")
+            if (collider.gameObject.name == "asteroidPieceSmall1(Clone)" || collider.gameObject.name == "asteroidPieceSmall2(Clone)" || collider.gameObject.name == "asteroidPieceSmall3(Clone)")
             {
-                tempDamage = 50;
+                damage = 50;
             }
-            if (temp.gameObject.name == "asteroidPiece1(Clone)" || temp.gameObject.name == "asteroidPiece2(Clone)" || temp.gameObject.name == "asteroidPiece3(Clone)")
+            if (collider.gameObject.name == "asteroidPiece1(Clone)" || collider.gameObject.name == "asteroidPiece2(Clone)" || collider.gameObject.name == "asteroidPiece3(Clone)")
             {
-                tempDamage = 80;
+                damage = 80;
             }
-            if (temp.gameObject.name == "asteroidPieceLarge1(Clone)" || temp.gameObject.name == "asteroidPieceLarge2(Clone)" || temp.gameObject.name == "asteroidPieceLarge3(Clone)")
+            if (collider.gameObject.name == "asteroidPieceLarge1(Clone)" || collider.gameObject.name == "asteroidPieceLarge2(Clone)" || collider.gameObject.name == "asteroidPieceLarge3(Clone)")
             {
-                tempDamage = 200;
+                damage = 200;
             }
 
             // While hull remains, damage is halved and each hit uses one hull point, so a medium
             // asteroid costs 150 health instead of 300.
-            if(player.currentHull > 0) { tempDamage = tempDamage / 2; player.currentHull--;}
-            player.currentHealth -= tempDamage;
+            if(player.currentHull > 0) { damage = damage / 2; player.currentHull--;}
+            player.currentHealth -= damage;
         }
         // The ore stays in space when the hold is full, so it can be collected later.
-        if(temp.gameObject.tag == "Ore" && player.heldOre < player.totalCargo)
+        if(collider.gameObject.tag == "Ore" && player.heldOre < player.totalCargo)
         {
-            if (temp.gameObject.name == "copperOre(Clone)") player.Copper++;
-            if (temp.gameObject.name == "silverOre(Clone)") player.Silver++;
-            if (temp.gameObject.name == "goldOre(Clone)") player.Gold++;
-            if (temp.gameObject.name == "diamondOre(Clone)") player.Diamond++;
-            if (temp.gameObject.name == "uraniumOre(Clone)") player.Uranium++;
-            if (temp.gameObject.name == "siliconOre(Clone)") player.Silicon++;
-            if (temp.gameObject.name == "crystalOre(Clone)") player.Crystal++;
-            if (temp.gameObject.name == "magnesiumOre(Clone)") player.Magnesium++;
-            if (temp.gameObject.name == "fluoriteOre(Clone)") player.Fluorite++;
+            if (collider.gameObject.name == "copperOre(Clone)") player.Copper++;
+            if (collider.gameObject.name == "silverOre(Clone)") player.Silver++;
+            if (collider.gameObject.name == "goldOre(Clone)") player.Gold++;
+            if (collider.gameObject.name == "diamondOre(Clone)") player.Diamond++;
+            if (collider.gameObject.name == "uraniumOre(Clone)") player.Uranium++;
+            if (collider.gameObject.name == "siliconOre(Clone)") player.Silicon++;
+            if (collider.gameObject.name == "crystalOre(Clone)") player.Crystal++;
+            if (collider.gameObject.name == "magnesiumOre(Clone)") player.Magnesium++;
+            if (collider.gameObject.name == "fluoriteOre(Clone)") player.Fluorite++;
             // Counted even if the name matches no ore type, so an unknown ore still fills a cargo
             // slot.
             player.heldOre++;
-            Destroy(temp.gameObject);
+            Destroy(collider.gameObject);
         }
     }
 }

@@ -46,7 +46,7 @@ public class weaponParticle : MonoBehaviour
 
     public void initialSpread()
     {
-        int temp = (int) spread;
+        int count = (int) spread;
         
         
         Quaternion tempRot = transform.rotation;
@@ -54,7 +54,7 @@ public class weaponParticle : MonoBehaviour
         
         // Spawns one dust instance per whole degree of spread, so a spread of 15 gives 15
         // particles at launch.
-        for (; temp > 0; temp--)
+        for (; count > 0; count--)
         {
             tempRot *= Quaternion.Euler(0, 0, 360+Random.Range(-spread*0.5f, spread*0.5f));
             GameObject energyDustInstance = Instantiate(energyDust, transform.position, tempRot);
