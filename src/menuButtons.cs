@@ -16,14 +16,13 @@ public class menuButtons : MonoBehaviour
     }
     void OnMouseDown()
     {
-        bool temp = true;
         if(this.name == "restartButton")
         {
             // Reloading the scene destroys the player, whose OnDestroy resets stats and, unless
             // persistance is 0, all currency and bonuses.
             SceneManager.LoadScene(0);
         }
-        if (this.name == "menuButton") { if (largeMenuObject.activeSelf != true) { largeMenuObject.SetActive(true); storeObject.SetActive(false); closeStoreButtonObject.SetActive(false); } else if (largeMenuObject.activeSelf == temp) { largeMenuObject.SetActive(false); } }
+        if (this.name == "menuButton") { if (largeMenuObject.activeSelf != true) { largeMenuObject.SetActive(true); storeObject.SetActive(false); closeStoreButtonObject.SetActive(false); } else if (largeMenuObject.activeSelf == true) { largeMenuObject.SetActive(false); } }
         if (this.name == "closeMenuButton") { largeMenuObject.SetActive(false); }
         // Setting persistance to 0 makes the granted currency survive a restart, since OnDestroy
         // only clears it when persistance is 1.

@@ -21,9 +21,6 @@ public class playerGUIText : MonoBehaviour {
         }
         public void OnGUI()
         {
-                bool toggle = true;
-
-
                 // The terminal font has to be set before any label is drawn, or the labels fall
                 // back to the default skin font.
                 GUI.skin.font = terminal;
@@ -129,7 +126,7 @@ public class playerGUIText : MonoBehaviour {
                         GUI.Label (new Rect (560, 574, 560, 574), "" + player.Fluorite);
 
                 //price indicators numbers
-                if (repairHealthObject.activeSelf != true && repairHullObject.activeSelf != true && repairShieldObject.activeSelf != true && shipUpgradesObject.activeSelf == toggle) {
+                if (repairHealthObject.activeSelf != true && repairHullObject.activeSelf != true && repairShieldObject.activeSelf != true && shipUpgradesObject.activeSelf == true) {
                         player.repairAllPrice = player.repairHealthPrice + player.repairHullPrice + player.repairShieldPrice;
                         //repair all label
                         if (player.repairAllPrice < 10)
@@ -150,7 +147,7 @@ public class playerGUIText : MonoBehaviour {
                 //end
 
 		
-                if (repairHealthObject.activeSelf == toggle && shipUpgradesObject.activeSelf == toggle) {
+                if (repairHealthObject.activeSelf == true && shipUpgradesObject.activeSelf == true) {
                         if (player.repairHealthPrice < 10)
                                 GUI.Label (new Rect (566, 179, 566, 179), "" + player.repairHealthPrice);
 			
@@ -172,7 +169,7 @@ public class playerGUIText : MonoBehaviour {
                 }
 
                 // Same layout as the health panel, fed by the hull price.
-                if (repairHullObject.activeSelf == toggle && shipUpgradesObject.activeSelf == toggle) {
+                if (repairHullObject.activeSelf == true && shipUpgradesObject.activeSelf == true) {
                         if (player.repairHullPrice < 10)
                                 GUI.Label (new Rect (566, 179, 566, 179), "" + player.repairHullPrice);
 
@@ -192,7 +189,7 @@ public class playerGUIText : MonoBehaviour {
                 }
 
                 // Same layout as the health panel, fed by the shield price.
-                if (repairShieldObject.activeSelf == toggle && shipUpgradesObject.activeSelf == toggle) {
+                if (repairShieldObject.activeSelf == true && shipUpgradesObject.activeSelf == true) {
                         if (player.repairShieldPrice < 10)
                                 GUI.Label (new Rect (566, 179, 566, 179), "" + player.repairShieldPrice);
 			

@@ -29,12 +29,12 @@ public class statusBarScale : MonoBehaviour
     void Update()
     {
         //MAIN STATUS BARS UPDATE
-        scaleFactor = ((float)player.heldOre + 0) / (float)player.totalCargo * 42.3f;
+        scaleFactor = (float)player.heldOre / player.totalCargo * 42.3f;
         // An empty hold would give a zero scale, so the cargo bar is kept at 1 to stay visible; a
         // totalCargo of 0 would divide by zero.
         if (scaleFactor == 0) scaleFactor = 1;
         cargoStatusBar.transform.localScale = new Vector3(scaleFactor, 1, 1);
-        scaleFactor = ((float)player.currentHealth + 0) / (float)player.totalHealth * 24.2f;
+        scaleFactor = (float)player.currentHealth / player.totalHealth * 24.2f;
         // Clamps negative health to an empty bar, since damage can push currentHealth below zero.
         if (player.currentHealth <= 0) scaleFactor = 0;
         healthStatusBar.transform.localScale = new Vector3(scaleFactor, 1, 1);
@@ -46,7 +46,7 @@ public class statusBarScale : MonoBehaviour
                 // Fill speed scales with totalFireRate: at rate 1 the 2 second energy reload fills
                 // in 2 seconds, at rate 2 in 1 second.
                 energyTime += Time.deltaTime * player.totalFireRate;
-                scaleFactor = (float)energyTime / (float)energyReload * 9.75f;
+                scaleFactor = energyTime / energyReload * 9.75f;
                 energyStatusBar.transform.localScale = new Vector3(scaleFactor, 1, 1);
             }
         }
@@ -57,17 +57,17 @@ public class statusBarScale : MonoBehaviour
             if(missileReloaded == 0)
             {
                 missileTime += Time.deltaTime * player.totalFireRate;
-                scaleFactor = (float)missileTime / (float)missileReload * 11.35f;
+                scaleFactor = missileTime / missileReload * 11.35f;
                 missileStatusBar.transform.localScale = new Vector3(scaleFactor, 1, 1);
             }
         }
         else { missileTime = 0; missileReloaded = 1; }
         //HULL UPDATE
-        scaleFactor = ((float)player.currentHull + 0) / (float)player.totalHull * 23.65f;
+        scaleFactor = (float)player.currentHull / player.totalHull * 23.65f;
         if (player.currentHull <= 0) scaleFactor = 0;
         hullStatusBar.transform.localScale = new Vector3(scaleFactor, 1, 1);
         //SHIELD UPDATE
-        scaleFactor = ((float)player.currentShield + 0) / (float)player.totalShield * 23f;
+        scaleFactor = (float)player.currentShield / player.totalShield * 23f;
         if (player.currentShield <= 0) scaleFactor = 0;
         shieldStatusBar.transform.localScale = new Vector3(scaleFactor, 1, 1);
     }

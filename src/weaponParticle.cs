@@ -57,7 +57,7 @@ public class weaponParticle : MonoBehaviour
         for (; count > 0; count--)
         {
             tempRot *= Quaternion.Euler(0, 0, 360+Random.Range(-spread*0.5f, spread*0.5f));
-            GameObject energyDustInstance = Instantiate(energyDust, transform.position, tempRot);
+            Instantiate(energyDust, transform.position, tempRot);
             // Resetting to the launcher's rotation keeps each offset independent instead of
             // accumulating across iterations.
             tempRot = transform.rotation;
@@ -70,13 +70,13 @@ public class weaponParticle : MonoBehaviour
         // Dust fans out at 65% of spread on either side, while trails stay within 25%, keeping
         // trails tighter than dust.
         tempRot *= Quaternion.Euler(0, 0, 360 + Random.Range(-spread*0.65f, spread*0.65f));
-        GameObject energyDustInstance = Instantiate(energyDust, transform.position, tempRot);
+        Instantiate(energyDust, transform.position, tempRot);
     }
 
     public void trailSpawn()
     {
         Quaternion tempRot = transform.rotation;
         tempRot *= Quaternion.Euler(0, 0, 360 + Random.Range(-spread*0.25f, spread*0.25f));
-        GameObject energyTrailInstance = Instantiate(energyTrail, transform.position, tempRot);
+        Instantiate(energyTrail, transform.position, tempRot);
     }
 }
