@@ -64,14 +64,14 @@ public class projectileMovement : MonoBehaviour
     virtual public void OnTriggerEnter2D(Collider2D collider)
     {
         int maxParticles = 50;
-        int maxParticle1 = 10;
+        int maxWeaponParticles = 10;
 
         if (collider.gameObject.tag == "Destructible" || collider.gameObject.tag == "asteroidParticle")
         {
             // Loops run from the count down to 0 inclusive, so 51 dust and 11 particles spawn.
             for (; maxParticles >= 0; maxParticles--)
                 Instantiate(weaponDust, this.transform.position, Quaternion.Euler(0, 0, this.transform.rotation.eulerAngles.z + UnityEngine.Random.Range(-25f, 25f)));
-            for (; maxParticle1 >= 0; maxParticle1--)
+            for (; maxWeaponParticles >= 0; maxWeaponParticles--)
                 Instantiate(this.weaponParticle, this.transform.position, Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f)));
 
             // delete object
